@@ -936,6 +936,7 @@ namespace BacklinkChecker
                     var myresponseStream = myresponse.GetResponseStream();
                     var mystreamreader = new StreamReader(myresponseStream);
                     string txt = mystreamreader.ReadToEnd();
+                    myresponse.Close();
                     bool success = false;
                     bool finished = txt.IndexOf("<a href=") == -1;
                     var mylist = new ArrayList();

@@ -37,6 +37,21 @@ namespace BacklinkChecker.Tests
         }
 
         [Fact]
+        public void Check_FinishesManyPagesOnOneHost()
+        {
+            Ui.Write("page.html", "<a href=\"" + Backlink + "\">Here</a>");
+            string list = Ui.Write("many.txt", Ui.Site + "page.html?1", Ui.Site + "page.html?2", Ui.Site + "missing.html", Ui.Site + "page.html?3", Ui.Site + "page.html?4");
+            using (var form = Ui.Open())
+            {
+                form.txtbacklink.Text = Backlink;
+                form.txtwebsites.Text = list;
+                form.btncheck.PerformClick();
+                Ui.Until(() => form.btncheck.Text == "Check");
+                Assert.Equal(new[] { "1", "2", "3", "4" }.Select(n => Ui.Site + "page.html?" + n), Ui.Urls(form));
+            }
+        }
+
+        [Fact]
         public void Stop_EndsTheRunAndLeavesPagesUnchecked()
         {
             // A server that takes the connections and never answers.

@@ -57,6 +57,7 @@ namespace Site
                         content = Encoding.UTF8.GetBytes("Not found");
                     }
 
+                    response.ContentLength64 = content.Length;
                     response.OutputStream.Write(content, 0, content.Length);
                 }
             }
