@@ -614,7 +614,7 @@ namespace BacklinkChecker
 
         private void btnsave_Click(object sender, EventArgs e)
         {
-            int c = DataGridView1.RowCount;
+            int c = DataGridView1.RowCount - 1;
             if (c > 0)
             {
                 svfldlg.Filter = "CSV File|*.csv";
@@ -1074,7 +1074,7 @@ namespace BacklinkChecker
         {
             if (DataGridView1.SelectedRows.Count == 0)
             {
-                int curRow = 1;
+                int curRow = -1;
                 foreach (DataGridViewCell dgvCell in DataGridView1.SelectedCells)
                 {
                     if (curRow != dgvCell.RowIndex)

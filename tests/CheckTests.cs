@@ -85,7 +85,7 @@ namespace BacklinkChecker.Tests
         {
             string noUrls = Ui.Write("nourls.txt", "www.example.com/page");
             using (var form = Ui.Open())
-            using (var boxes = new MessageBoxes("OK"))
+            using (var boxes = new Dialogs("OK"))
             {
                 form.txtbacklink.Text = "backlink.example";
                 form.txtwebsites.Text = noUrls;

@@ -59,21 +59,30 @@ namespace BacklinkChecker.Tests
         }
     }
 
-    // Answers each message box that opens with the named button, and keeps the messages.
-    internal sealed class MessageBoxes : IDisposable
+    // Answers each message box that opens with the named button, and keeps the messages;
+    // answers the file dialog given with the file name given.
+    internal sealed class Dialogs : IDisposable
     {
         internal readonly List<string> Texts = new List<string>();
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 
-        internal MessageBoxes(string answer)
+        internal Dialogs(string answer, FileDialog fileDialog = null, string fileName = null)
         {
             timer.Interval = 100;
             timer.Tick += (sender, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                 {
-                    Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
+                    if (box.GetType().Name == "MessageBoxForm")
+                    {
+                        Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
+                    }
+                    else if (box.GetType().Name == "DialogForm" && fileDialog != null)
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog)).Text = fileName;
+                        ((Button)box.AcceptButton).PerformClick();
+                    }
                 }
             };
             timer.Start();
