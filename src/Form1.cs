@@ -1019,7 +1019,7 @@ namespace BacklinkChecker
             try
             {
                 string txt;
-                string fr = "https://updates.example/version.txt";
+                string fr = System.Configuration.ConfigurationManager.AppSettings["UpdateVersionUrl"];
                 var request2 = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(fr);
                 var response2 = request2.GetResponse();
                 var responseStream2 = response2.GetResponseStream();
@@ -1037,7 +1037,7 @@ namespace BacklinkChecker
                         }
                         else
                         {
-                            System.Diagnostics.Process.Start(My.MyProject.Application.Info.DirectoryPath + "\\up2.exe", "https://downloads.example/BacklinkChecker.exe");
+                            System.Diagnostics.Process.Start(My.MyProject.Application.Info.DirectoryPath + "\\up2.exe", System.Configuration.ConfigurationManager.AppSettings["UpdateDownloadUrl"]);
                             Close();
                         }
                     }

@@ -59,7 +59,7 @@ namespace BacklinkChecker.Tests
         }
     }
 
-    // Answers each message box that opens with the named button, and keeps the messages;
+    // Answers each message box that opens with the named button (or its only one), and keeps the messages;
     // answers the file dialog given with the file name given.
     internal sealed class Dialogs : IDisposable
     {
@@ -76,7 +76,7 @@ namespace BacklinkChecker.Tests
                     if (box.GetType().Name == "MessageBoxForm")
                     {
                         Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                        box.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
+                        (box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer) ?? (Button)box.AcceptButton).PerformClick();
                     }
                     else if (box.GetType().Name == "DialogForm" && fileDialog != null)
                     {
