@@ -866,7 +866,7 @@ namespace BacklinkChecker
             }
 
             web1.ScriptErrorsSuppressed = true;
-            web1.Navigate("https://addons.mozilla.org/en-US/firefox/addon/headerfooter-toggle/");
+            web1.Navigate(System.Configuration.ConfigurationManager.AppSettings["HeaderFooterPageUrl"]);
             while (web1.IsBusy || web1.ReadyState != WebBrowserReadyState.Complete)
             {
                 System.Threading.Thread.Sleep(1000);

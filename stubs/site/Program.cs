@@ -1,5 +1,7 @@
 // Stand-in web site, for trying and testing the program on this machine: it serves the files of
-// a folder on 127.0.0.1 (pages to check).
+// a folder on 127.0.0.1 (pages to check, the update check's version.txt and download, and the
+// Header / Footer Add page, www/addon.html) and keeps what a form posts to it in received.txt in
+// that folder.
 // Usage: mono site.exe PORT FOLDER
 using System;
 using System.IO;
@@ -47,7 +49,13 @@ namespace Site
                 {
                     byte[] content;
                     string path = Path.Combine(folder, context.Request.Url.AbsolutePath.TrimStart('/'));
-                    if (File.Exists(path))
+                    if (context.Request.HttpMethod == "POST")
+                    {
+                        string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                        File.WriteAllText(Path.Combine(folder, "received.txt"), Uri.UnescapeDataString(body.Replace('+', ' ')));
+                        content = Encoding.UTF8.GetBytes("<html><body>Received.</body></html>");
+                    }
+                    else if (File.Exists(path))
                     {
                         content = File.ReadAllBytes(path);
                     }
