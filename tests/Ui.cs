@@ -33,7 +33,7 @@ namespace BacklinkChecker.Tests
             return form;
         }
 
-        // A file in the site's folder (or anywhere, with a full path) holding these lines.
+        // A file in the site's folder holding these lines.
         internal static string Write(string name, params string[] lines)
         {
             string path = Path.Combine(Folder, name);
