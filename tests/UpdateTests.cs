@@ -10,7 +10,7 @@ namespace BacklinkChecker.Tests
         private static readonly string ProgramFolder = My.MyProject.Application.Info.DirectoryPath;
 
         // Opens the form with the site offering this version, and waits for the update check.
-        private static Form1 CheckForUpdate(string version, Dialogs boxes)
+        private static Form1 CheckForUpdate(string version)
         {
             Ui.Write("version.txt", version);
             try
@@ -36,7 +36,7 @@ namespace BacklinkChecker.Tests
             File.Delete(download);
             File.WriteAllText(Path.Combine(Ui.Folder, "update.bin"), "the new program");
             using (var boxes = new Dialogs("Yes"))
-            using (Form1 form = CheckForUpdate("111", boxes))
+            using (Form1 form = CheckForUpdate("111"))
             {
                 Assert.Equal(new[] { "An updated version of the program is available, would you like to update now." }, boxes.Texts);
                 Assert.True(form.IsDisposed);
@@ -53,7 +53,7 @@ namespace BacklinkChecker.Tests
             try
             {
                 using (var boxes = new Dialogs("Yes"))
-                using (Form1 form = CheckForUpdate("111", boxes))
+                using (Form1 form = CheckForUpdate("111"))
                 {
                     Assert.Equal(2, boxes.Texts.Count);
                     Assert.StartsWith("Can not find updater", boxes.Texts[1]);
@@ -70,7 +70,7 @@ namespace BacklinkChecker.Tests
         public void SameVersion_AsksNothing()
         {
             using (var boxes = new Dialogs("Yes"))
-            using (Form1 form = CheckForUpdate("110", boxes))
+            using (Form1 form = CheckForUpdate("110"))
             {
                 Assert.Empty(boxes.Texts);
                 Assert.False(form.IsDisposed);
