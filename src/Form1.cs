@@ -575,7 +575,7 @@ namespace BacklinkChecker
         private void exportDataGridViewToCsv(string filename, DataGridView dGV, bool with_headers, string quote_char)
         {
             var myStreamWriter = File.CreateText(filename);
-            string lsep = quote_char;
+            string lsep = ",";
 
             // Write headers.
             int last_column = dGV.Columns.Count - 1;
@@ -584,7 +584,7 @@ namespace BacklinkChecker
             if (with_headers)
             {
                 for (int c = 0, loopTo = last_column; c <= loopTo; c++)
-                    txt += Strings.Replace(dGV.Columns[c].Name, lsep, string.Empty, 1, -1, CompareMethod.Binary) + Interaction.IIf((c < last_column), lsep, string.Empty);
+                    txt += quote_char + Strings.Replace(dGV.Columns[c].Name, quote_char, quote_char + quote_char, 1, -1, CompareMethod.Binary) + quote_char + Interaction.IIf((c < last_column), lsep, string.Empty);
 
                 myStreamWriter.WriteLine(txt);
             }
@@ -594,7 +594,7 @@ namespace BacklinkChecker
             {
                 txt = string.Empty;
                 for (int c = 0, loopTo2 = last_column; c <= loopTo2; c++)
-                    txt += Strings.Replace(Conversions.ToString(dGV.Rows[r].Cells[c].Value), lsep, string.Empty, 1, -1, CompareMethod.Binary) + Interaction.IIf((c < last_column), lsep, string.Empty);
+                    txt += quote_char + Strings.Replace(Conversions.ToString(dGV.Rows[r].Cells[c].Value), quote_char, quote_char + quote_char, 1, -1, CompareMethod.Binary) + quote_char + Interaction.IIf((c < last_column), lsep, string.Empty);
 
                 myStreamWriter.WriteLine(txt);
             }
@@ -1074,16 +1074,12 @@ namespace BacklinkChecker
         {
             if (DataGridView1.SelectedRows.Count == 0)
             {
-                int curRow = -1;
                 foreach (DataGridViewCell dgvCell in DataGridView1.SelectedCells)
                 {
-                    if (curRow != dgvCell.RowIndex)
+                    if (dgvCell.OwningRow.DataGridView != null)
                     {
-                        DataGridView1.Rows.RemoveAt(dgvCell.RowIndex);
-                        curRow = 1;
+                        DataGridView1.Rows.Remove(dgvCell.OwningRow);
                     }
-
-                    curRow = dgvCell.RowIndex;
                 }
             }
             else

@@ -14,7 +14,7 @@ namespace BacklinkChecker.Tests
             foreach (string url in urls)
             {
                 bool live = !url.Contains("dead");
-                form.DataGridView1.Rows.Add(url, live ? "Live" : "Not Live", live ? "http://backlink.example/" : string.Empty, live ? "2" : "-", live ? "1" : "-", live ? "1" : "-");
+                form.DataGridView1.Rows.Add(url, live ? "Live" : "Not Live", live ? "Say \"hi\", then go" : string.Empty, live ? "2" : "-", live ? "1" : "-", live ? "1" : "-");
             }
 
             return form;
@@ -26,16 +26,19 @@ namespace BacklinkChecker.Tests
             using (Form1 form = OpenWithResults("http://a/", "http://b/", "http://c/", "http://d/"))
             {
                 form.DataGridView1.ClearSelection();
+                form.DataGridView1.Rows[1].Cells[0].Selected = true;
                 form.DataGridView1.Rows[1].Cells[1].Selected = true;
+                form.DataGridView1.Rows[2].Cells[0].Selected = true;
+                form.DataGridView1.Rows[2].Cells[1].Selected = true;
                 typeof(DataGridView).GetMethod("OnCellMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.DataGridView1, new object[] { new DataGridViewCellMouseEventArgs(1, 1, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)) });
                 Assert.Same(form.ContextMenuStrip1, form.DataGridView1.ContextMenuStrip);
                 form.DeleteRowToolStripMenuItem.PerformClick();
-                Assert.Equal(new[] { "http://a/", "http://c/", "http://d/" }, Ui.Urls(form));
+                Assert.Equal(new[] { "http://a/", "http://d/" }, Ui.Urls(form));
 
                 form.DataGridView1.ClearSelection();
-                form.DataGridView1.Rows[2].Selected = true;
+                form.DataGridView1.Rows[1].Selected = true;
                 form.DeleteRowToolStripMenuItem.PerformClick();
-                Assert.Equal(new[] { "http://a/", "http://c/" }, Ui.Urls(form));
+                Assert.Equal(new[] { "http://a/" }, Ui.Urls(form));
             }
         }
 
@@ -84,12 +87,12 @@ namespace BacklinkChecker.Tests
                 form.btnsave.PerformClick();
                 Assert.Equal(new[]
                 {
-                    "Total Links Checked:\"Total Live Links:\"Footprint Suggestions::\"Total Anchors to Live Links:\"\"",
-                    "2\"1\"50%\"2\"\"",
-                    "URL\"Website\"Backlink\"Count\"\"",
-                    "http://a/\"Live\"http://backlink.example/\"2\"1\"1",
-                    "http://dead/\"Not Live\"\"-\"-\"-",
-                    "\"\"\"\"\"",
+                    "\"Total Links Checked:\",\"Total Live Links:\",\"Footprint Suggestions::\",\"Total Anchors to Live Links:\",\"\",\"\"",
+                    "\"2\",\"1\",\"50%\",\"2\",\"\",\"\"",
+                    "\"URL\",\"Website\",\"Backlink\",\"Count\",\"\",\"\"",
+                    "\"http://a/\",\"Live\",\"Say \"\"hi\"\", then go\",\"2\",\"1\",\"1\"",
+                    "\"http://dead/\",\"Not Live\",\"\",\"-\",\"-\",\"-\"",
+                    "\"\",\"\",\"\",\"\",\"\",\"\"",
                 }, File.ReadAllLines(file));
                 Assert.Equal(new[] { "http://a/", "http://dead/" }, Ui.Urls(form));
             }
