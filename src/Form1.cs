@@ -712,6 +712,7 @@ namespace BacklinkChecker
                 }
 
                 string filename = txtwebsites.Text;
+                L1.Clear();
 
                 if (File.Exists(filename))
                 {
@@ -819,7 +820,7 @@ namespace BacklinkChecker
 
         private void Timer1_Tick(object sender, EventArgs e)
         {
-            if (!thrd.IsAlive)
+            if (!thrd.IsAlive & _cur_thrd_no == 0)
             {
                 btncheck.Text = "Check";
                 Timer1.Stop();
@@ -913,21 +914,27 @@ namespace BacklinkChecker
         private void Workerthread()
         {
             bool stp = false;
-            _cur_thrd_no += 1;
+            Interlocked.Increment(ref _cur_thrd_no);
             while (!stp & !stop)
             {
+                string url = null;
                 try
                 {
-                    string url = L1[0].ToString();
-                    L1.RemoveAt(0);
+                    lock (L1)
+                    {
+                        url = L1[0].ToString();
+                        L1.RemoveAt(0);
+                    }
+
                     System.Net.WebRequest myrequest = System.Net.WebRequest.Create(url);
                     System.Net.WebResponse myresponse;
                     try
                     {
                         myresponse = myrequest.GetResponse();
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        (ex as System.Net.WebException)?.Response?.Close();
                         myrequest = System.Net.WebRequest.Create(url);
                         myrequest.Proxy = null;
                         myresponse = myrequest.GetResponse();
@@ -948,6 +955,11 @@ namespace BacklinkChecker
                         string txt2 = txt.Substring(firstpos, checked(txt.Length - firstpos));
                         txt = txt2;
                         int secondpos = txt2.IndexOf(">");
+                        if (secondpos == -1)
+                        {
+                            break;
+                        }
+
                         txt2 = txt2.Substring(0, secondpos);
                         txt = txt.Substring(secondpos, checked(txt.Length - secondpos));
                         if (!(txt2.IndexOf("href=\"" + backlink) == -1) | !(txt2.IndexOf("href=\'" + backlink) == -1) | !(txt2.IndexOf("href=" + backlink) == -1))
@@ -962,14 +974,14 @@ namespace BacklinkChecker
                                 Cnt = checked(Cnt + 1);
                             }
 
-                            firstpos = txt2.IndexOf(">");
+                            firstpos = txt.IndexOf("<");
                             if (firstpos == -1)
                             {
                                 txt2 = backlink;
                             }
                             else
                             {
-                                txt2 = Strings.Right(txt2, checked(txt2.Length - firstpos - 1));
+                                txt2 = txt.Substring(1, checked(firstpos - 1));
                             }
 
                             mylist.Add(txt2);
@@ -981,7 +993,7 @@ namespace BacklinkChecker
                         }
                     }
 
-                    cntproccessed = checked(cntproccessed + 1);
+                    Interlocked.Increment(ref cntproccessed);
                     UpdProg(Conversions.ToString(checked(100 * cntproccessed) / (double)no_of_items));
                     if (success)
                     {
@@ -999,8 +1011,13 @@ namespace BacklinkChecker
                     else
                         Updatemylist(url, "Not Live", string.Empty, "-", "-", "-");
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    (ex as System.Net.WebException)?.Response?.Close();
+                    if (url != null & !IsDisposed)
+                    {
+                        Updatemylist(url, "Not Live", string.Empty, "-", "-", "-");
+                    }
                 }
 
                 if (L1.Count == 0)
@@ -1010,7 +1027,7 @@ namespace BacklinkChecker
                 }
             }
 
-            _cur_thrd_no -= 1;
+            Interlocked.Decrement(ref _cur_thrd_no);
         }
 
         private void tmrupdate_Tick(object sender, EventArgs e)

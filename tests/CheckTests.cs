@@ -14,7 +14,8 @@ namespace BacklinkChecker.Tests
         [Fact]
         public void Check_FindsTheBacklinkOnEachPage()
         {
-            Ui.Write("live.html", "<html><body><a href=\"http://other.example/\">Other</a>", "<a href=\"" + Backlink + "\">One</a> <a href=\"" + Backlink + "\" rel=\"nofollow\">Two</a></body></html>");
+            // The live page is cut off inside a link's tag.
+            Ui.Write("live.html", "<html><body><a href=\"http://other.example/\">Other</a>", "<a href=\"" + Backlink + "\">One</a> <a href=\"" + Backlink + "\" rel=\"nofollow\">Two</a> <a href=\"http://cut.example/\"");
             Ui.Write("dead.html", "<html><body><a href=\"http://other.example/\">Other</a></body></html>");
             string list = Ui.Write("sites.txt", Ui.Site + "live.html", Ui.Site + "dead.html", "www.example.com/no-scheme");
             using (var form = Ui.Open())
@@ -29,7 +30,7 @@ namespace BacklinkChecker.Tests
 
                 Assert.Equal(2, Ui.Urls(form).Count);
                 DataGridViewRow live = form.DataGridView1.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == Ui.Site + "live.html");
-                Assert.Equal(new object[] { "Live", "2", "1", "1" }, new[] { live.Cells[1].Value, live.Cells[3].Value, live.Cells[4].Value, live.Cells[5].Value });
+                Assert.Equal(new object[] { "Live", "One  :  Two", "2", "1", "1" }, new[] { live.Cells[1].Value, live.Cells[2].Value, live.Cells[3].Value, live.Cells[4].Value, live.Cells[5].Value });
                 DataGridViewRow dead = form.DataGridView1.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == Ui.Site + "dead.html");
                 Assert.Equal(new object[] { "Not Live", "-", "-", "-" }, new[] { dead.Cells[1].Value, dead.Cells[3].Value, dead.Cells[4].Value, dead.Cells[5].Value });
                 Assert.Equal("100%", form.ToolStripStatusLabel1.Text);
@@ -47,7 +48,8 @@ namespace BacklinkChecker.Tests
                 form.txtwebsites.Text = list;
                 form.btncheck.PerformClick();
                 Ui.Until(() => form.btncheck.Text == "Check");
-                Assert.Equal(new[] { "1", "2", "3", "4" }.Select(n => Ui.Site + "page.html?" + n), Ui.Urls(form));
+                Assert.Equal(new[] { "page.html?1", "page.html?2", "missing.html", "page.html?3", "page.html?4" }.Select(n => Ui.Site + n), Ui.Urls(form));
+                Assert.Equal("Not Live", form.DataGridView1.Rows[2].Cells[1].Value);
             }
         }
 
@@ -73,7 +75,8 @@ namespace BacklinkChecker.Tests
                 silent.AcceptTcpClient().Close();
                 Ui.Until(() => !form.Timer1.Enabled);
                 Assert.False(silent.Pending());
-                Assert.Empty(Ui.Urls(form));
+                Assert.Equal(new[] { page + "1" }, Ui.Urls(form));
+                Assert.Equal("Not Live", form.DataGridView1.Rows[0].Cells[1].Value);
                 Assert.Equal("Check", form.btncheck.Text);
             }
 
