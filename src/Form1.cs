@@ -172,7 +172,7 @@ namespace BacklinkChecker
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler eventHandler = Hscrollbar1_Change;
+                EventHandler eventHandler = threadnobar_Scroll;
                 if (_threadnobar != null)
                 {
                     _threadnobar.Scroll -= eventHandler;
@@ -779,7 +779,7 @@ namespace BacklinkChecker
             }
         }
 
-        private void Hscrollbar1_Change(object sender, EventArgs e)
+        private void threadnobar_Scroll(object sender, EventArgs e)
         {
             lblthreadno.Text = Conversions.ToString(threadnobar.Value);
             _no_of_threads = threadnobar.Value;
