@@ -1161,8 +1161,8 @@ namespace BacklinkChecker
             }
         }
 
-        public delegate void UpdatemylistCallback(string p0, string p1, string p2, string p3, string p4, string p5);
+        public delegate void UpdatemylistCallback(string w, string le, string ax, string co, string cn1, string nofoll);
 
-        public delegate void UpdProgCallback(string p0);
+        public delegate void UpdProgCallback(string v);
     }
 }
