@@ -620,7 +620,7 @@ namespace BacklinkChecker
                 svfldlg.Filter = "CSV File|*.csv";
                 svfldlg.FileName = "";
                 svfldlg.ShowDialog();
-                int cnt, nof = 0, noa;
+                int cnt, nof, noa;
                 string s = svfldlg.FileName;
                 if (File.Exists(s))
                     File.Delete(s);
@@ -635,7 +635,7 @@ namespace BacklinkChecker
                     }
                 }
 
-                cnt = (int)Math.Round(100d * nof / (double)c);
+                cnt = (int)Math.Round(100d * nof / c);
 
                 var dr = new DataGridViewRow();
                 DataGridView1.Rows.Insert(0, dr);
@@ -726,8 +726,7 @@ namespace BacklinkChecker
                             break;
                         }
 
-                        bool val = Strings.StrComp(Strings.Left(Strings.Trim(rtxt), Strings.Len("http://")), "http://", CompareMethod.Text) == 0;
-                        if (val)
+                        if (Strings.StrComp(Strings.Left(Strings.Trim(rtxt), Strings.Len("http://")), "http://", CompareMethod.Text) == 0)
                         {
                             L1.Add(rtxt);
                         }
@@ -850,8 +849,7 @@ namespace BacklinkChecker
                         break;
                     }
 
-                    bool val = Strings.StrComp(Strings.Left(Strings.Trim(rt), Strings.Len("http://")), "http://", CompareMethod.Text) == 0;
-                    if (val)
+                    if (Strings.StrComp(Strings.Left(Strings.Trim(rt), Strings.Len("http://")), "http://", CompareMethod.Text) == 0)
                     {
                         sballot = sballot + rt + "|";
                     }
@@ -997,12 +995,10 @@ namespace BacklinkChecker
                     UpdProg(Conversions.ToString(checked(100 * cntproccessed) / (double)no_of_items));
                     if (success)
                     {
-                        string all_anchors = string.Empty;
-                        all_anchors = mylist[0].ToString();
+                        string all_anchors = mylist[0].ToString();
                         if (mylist.Count > 1)
                         {
-                            int loopTo = checked(mylist.Count - 1);
-                            for (int i = 1, loopTo1 = loopTo; i <= loopTo1; i++)
+                            for (int i = 1, loopTo = checked(mylist.Count - 1); i <= loopTo; i++)
                                 all_anchors = all_anchors + "  :  " + mylist[i].ToString();
                         }
 
